@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class BrokenWindowSFX : MonoBehaviour
+{
+    public AudioClip sfx;
+    public AudioSource sfxS;
+
+    private void OnCollisionEnter(Collision collision)
+    {
+        if (collision != null)
+        {
+            if (collision.gameObject.GetComponent<CanBreakThings>() == true)
+            {
+                AudioSource asource = sfxS.GetComponent<AudioSource>();
+                sfxS.PlayOneShot(sfx, 0.1f);
+            }
+        }
+    }
+}

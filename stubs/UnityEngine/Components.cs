@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: sound (printed as `sound: <clip>`), the animator's bool parameters,
 // and plain holders for lights, renderers, materials and clips.
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -44,5 +45,7 @@ namespace UnityEngine
 
         public void SetFloat(string name, float value) { floats[name] = value; }
         public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0f; }
+
+        public override string ToString() { return string.Join(" ", floats.Select(f => $"{f.Key}={f.Value:F2}")); }
     }
 }

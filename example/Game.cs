@@ -47,7 +47,6 @@ namespace Host
                     Engine.SetButton(button, true);
                     Frames(Number(words.Last()));
                     Engine.SetButton(button, false);
-                    Engine.Frame();
                     break;
                 case "move":
                     Engine.SetAxis("Horizontal", Number(words[1]));
@@ -96,6 +95,7 @@ namespace Host
             Engine.Frame();
             Engine.SetAxis("Mouse X", 0f);
             Engine.SetAxis("Mouse Y", 0f);
+            Engine.Frame();
         }
 
         /// <summary>One frame of mouse movement that turns the body and tilts the camera at the object's centre.</summary>
@@ -112,7 +112,7 @@ namespace Host
             Vector3 d = (box != null ? box.bounds.center : target.transform.position) - view.transform.position;
             Vector3 facing = view.playerBody.forward, tilt = view.transform.localRotation * Vector3.forward;
             double yaw = Degrees(Math.Atan2(d.x, d.z)) - Degrees(Math.Atan2(facing.x, facing.z));
-            double pitch = Degrees(-Math.Atan2(d.y, Math.Sqrt(d.x * d.x + d.z * d.z))) - Degrees(Math.Asin(-tilt.y));
+            double pitch = Degrees(-Math.Atan2(d.y, Math.Sqrt(d.x * d.x + d.z * d.z))) - Degrees(Math.Asin(Math.Clamp(-tilt.y, -1f, 1f)));
             yaw -= 360 * Math.Round(yaw / 360);
             float perUnit = view.player_so.mouseSensitivity * (float)Engine.FrameTime;
             Turn((float)yaw / perUnit, -(float)pitch / perUnit);

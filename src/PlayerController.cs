@@ -113,11 +113,11 @@ public class PlayerController : MonoBehaviour
 
         if (_isCrouching == true)
         {
-            S_Movement.Crouching(playerCamera, playerController, _moveSpeed, player_so);
+            S_Movement.Crouching(playerCamera, playerController, ref _moveSpeed, player_so);
         }
         else
         {
-            S_Movement.Crouching(playerCamera, playerController, _moveSpeed, player_so, false);
+            S_Movement.Crouching(playerCamera, playerController, ref _moveSpeed, player_so, false);
         }
     }
 }

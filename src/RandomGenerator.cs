@@ -17,9 +17,8 @@ public class RandomGenerator : MonoBehaviour
 
         if (Time.time > delay)
         {
-            // The wait is repeatRate times the frame time, so at 60 frames per second a new name
-            // is picked about every 0.05 seconds.
-            delay = Time.time + repeatRate * Time.deltaTime;
+            // A new name is picked every repeatRate seconds.
+            delay = Time.time + repeatRate;
             RandomNameGenerator();         
         }
     }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public static class S_Movement
 {
-    public static void Crouching(Camera playerCam, CharacterController characterController, float moveSpeed, SO_Player so_player)
+    public static void Crouching(Camera playerCam, CharacterController characterController, ref float moveSpeed, SO_Player so_player)
     {
         float smooth = so_player.smoothCrouch;
         float velocity = 0.0f;
@@ -19,7 +19,7 @@ public static class S_Movement
         moveSpeed = so_player.crouchSpeed;
     }
 
-    public static void Crouching(Camera playerCam, CharacterController characterController, float moveSpeed, SO_Player so_player, bool empty)
+    public static void Crouching(Camera playerCam, CharacterController characterController, ref float moveSpeed, SO_Player so_player, bool empty)
     {
         playerCam.transform.localPosition = new Vector3(0.0f, 2.5f, 0.0f);
 

@@ -94,7 +94,7 @@ namespace UnityEngine
         static float Wrap(float a)
         {
             a %= 360f;
-            return a < 0 ? a + 360f : a;
+            return a < 0 ? a + 360f : a + 0f;
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)

@@ -58,17 +58,27 @@ namespace UnityEngine
         protected override Vector3 LocalCenter => center;
         protected override Vector3 LocalSize => new Vector3(radius * 2f, height, radius * 2f);
 
-        /// <summary>Moves by motion; a collider whose top ends up in the lower half of the controller lifts it to stand on that top.</summary>
+        public float stepOffset = 0.3f;
+
+        /// <summary>
+        /// Moves by motion. A collider taller than the step offset blocks the sideways part; one whose top
+        /// the move passes through on the way down, or that is low enough to step on, is stood on.
+        /// </summary>
         public void Move(Vector3 motion)
         {
-            transform.position += motion;
+            Vector3 start = transform.position;
+            transform.position = start + new Vector3(motion.x, 0f, motion.z);
             Bounds self = bounds;
+            if (Physics.Solids(transform).Any(c => Physics.OverlapXZ(self, c.bounds) && c.bounds.max.y > self.min.y + stepOffset && c.bounds.min.y < self.max.y))
+                transform.position = start;
+            float floor = bounds.min.y + stepOffset;
+            transform.position += new Vector3(0f, motion.y, 0f);
+            self = bounds;
             float? ground = null;
             foreach (Collider other in Physics.Solids(transform))
             {
-                Bounds b = other.bounds;
-                float top = b.max.y;
-                if (Physics.OverlapXZ(self, b) && top > self.min.y && top <= self.center.y && (ground == null || top > ground))
+                float top = other.bounds.max.y;
+                if (Physics.OverlapXZ(self, other.bounds) && top > self.min.y && top <= floor && (ground == null || top > ground))
                     ground = top;
             }
             if (ground.HasValue) transform.position += new Vector3(0f, ground.Value - self.min.y, 0f);

@@ -66,6 +66,7 @@ namespace Host
                     if (target != null && target.enabled) target.onClick.Invoke();
                     else Engine.Out.WriteLine("no active button " + rest);
                     Engine.Frame();
+                    Engine.Frame();
                     break;
                 case "screen":
                     Screen(GameObject.Find("UI").transform, "UI");

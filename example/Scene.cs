@@ -47,8 +47,8 @@ namespace Host
             heat.size = new Vector3(1.2f, 0.8f, 1.2f);
             heat.isTrigger = true;
 
-            Object.Instantiate(Resources.Load<GameObject>("Items/Sandwich"), new Vector3(-1.5f, 0.05f, 2.5f), Quaternion.identity).name = "Sandwich";
-            Object.Instantiate(Resources.Load<GameObject>("Items/Sausage"), new Vector3(1.5f, 0.05f, -1.5f), Quaternion.identity).name = "Sausage";
+            Object.Instantiate(Resources.Load<GameObject>("Items/Sandwich"), new Vector3(-1.5f, 0.1f, 2.5f), Quaternion.identity).name = "Sandwich";
+            Object.Instantiate(Resources.Load<GameObject>("Items/Sausage"), new Vector3(1.5f, 0.1f, -1.5f), Quaternion.identity).name = "Sausage";
 
             GameObject lights = new GameObject("Lights");
             Lights cycle = lights.AddComponent<Lights>();
@@ -100,7 +100,7 @@ namespace Host
             view.AddComponent<Camera>();
             PlayerCamera look = view.AddComponent<PlayerCamera>();
             view.AddComponent<Animator>();
-            Child(view, "HandPoint", new Vector3(0.15f, -0.25f, 0.5f));
+            Child(view, "HandPoint", new Vector3(0.15f, -0.3f, 0.5f));
 
             controller.player_so = settings;
             controller.groundCheck = Child(player, "Ground Check", Vector3.zero).transform;

@@ -45,7 +45,9 @@ namespace UnityEngine.UI
     {
         public float minValue;
         public float maxValue = 1f;
-        public float value;
+        [SerializeField] float m_Value;
+
+        public float value { get { return m_Value; } set { m_Value = Mathf.Clamp(value, minValue, maxValue); } }
     }
 
     public class Button : Behaviour

@@ -57,7 +57,11 @@ namespace UnityEngine
             this.name = name;
             this.inScene = inScene;
             _transform = (Transform)Attach(new Transform());
-            if (inScene) Engine.objects.Add(this);
+            if (inScene)
+            {
+                Engine.objects.Add(this);
+                Engine.version++;
+            }
         }
 
         public Transform transform => _transform;

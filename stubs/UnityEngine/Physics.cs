@@ -146,15 +146,15 @@ namespace UnityEngine
             return false;
         }
 
-        internal static IEnumerable<Collider> Colliders()
+        internal static List<Collider> Colliders()
         {
-            return Engine.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components.OfType<Collider>()).Where(c => c.enabled).ToList();
+            return Engine.All<Collider>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToList();
         }
 
         /// <summary>Enabled non-trigger colliders outside the given object's own hierarchy.</summary>
-        internal static IEnumerable<Collider> Solids(Transform except)
+        internal static IEnumerable<Collider> Solids(Transform except, List<Collider> colliders = null)
         {
-            return Colliders().Where(c => !c.isTrigger && (except == null || !c.transform.IsWithin(except)));
+            return (colliders ?? Colliders()).Where(c => !c.isTrigger && (except == null || !c.transform.IsWithin(except)));
         }
 
         internal static bool OverlapXZ(Bounds a, Bounds b)
@@ -183,7 +183,8 @@ namespace UnityEngine
 
         internal static void Step(float dt)
         {
-            foreach (Rigidbody body in Engine.objects.Where(go => go.activeInHierarchy).Select(go => go.GetComponent<Rigidbody>()).Where(rb => rb != null).ToList())
+            List<Collider> colliders = Colliders();
+            foreach (Rigidbody body in Engine.All<Rigidbody>())
             {
                 if (body.isKinematic || body.constraints == RigidbodyConstraints.FreezeAll || !body.gameObject.activeInHierarchy)
                 {
@@ -191,9 +192,9 @@ namespace UnityEngine
                     continue;
                 }
                 if (body.useGravity) body.velocity += new Vector3(0f, -9.81f * dt, 0f);
-                Move(body, body.velocity * dt);
+                Move(body, body.velocity * dt, colliders);
             }
-            foreach (Collider trigger in Colliders().Where(c => c.isTrigger).ToList())
+            foreach (Collider trigger in colliders.Where(c => c.isTrigger && c.enabled && c.gameObject.activeInHierarchy))
             {
                 foreach (Collider other in Colliders())
                 {
@@ -205,7 +206,7 @@ namespace UnityEngine
             }
         }
 
-        static void Move(Rigidbody body, Vector3 move)
+        static void Move(Rigidbody body, Vector3 move, List<Collider> colliders)
         {
             Collider own = body.GetComponent<Collider>();
             if (own == null || !own.enabled || move.sqrMagnitude == 0f)
@@ -216,8 +217,9 @@ namespace UnityEngine
             Bounds self = own.bounds;
             float first = 1f;
             Collider hit = null;
-            foreach (Collider other in Solids(body.transform))
+            foreach (Collider other in Solids(body.transform, colliders))
             {
+                if (!other.enabled || !other.gameObject.activeInHierarchy) continue;
                 Bounds b = other.bounds;
                 Vector3 grow = self.extents - new Vector3(Skin, Skin, Skin);
                 if (Sweep(self.center, move, b.min - grow, b.max + grow, out float enter) && enter >= 0f && enter <= first)

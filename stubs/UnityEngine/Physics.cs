@@ -191,6 +191,7 @@ namespace UnityEngine
                     body.touching = null;
                     continue;
                 }
+                if (Resting(body)) continue;
                 if (body.useGravity) body.velocity += new Vector3(0f, -9.81f * dt, 0f);
                 Move(body, body.velocity * dt, colliders);
             }
@@ -204,6 +205,14 @@ namespace UnityEngine
                         foreach (MonoBehaviour m in trigger.gameObject.components.OfType<MonoBehaviour>().ToList()) Engine.Send(m, "OnTriggerStay", other);
                 }
             }
+        }
+
+        /// <summary>A body at rest on top of an enabled, active collider stays put until something moves it.</summary>
+        static bool Resting(Rigidbody body)
+        {
+            Collider own = body.GetComponent<Collider>(), support = body.touching;
+            return support != null && own != null && body.velocity.sqrMagnitude == 0f && support.enabled && support.gameObject.activeInHierarchy
+                && Math.Abs(own.bounds.min.y - support.bounds.max.y) < 1e-3f;
         }
 
         static void Move(Rigidbody body, Vector3 move, List<Collider> colliders)

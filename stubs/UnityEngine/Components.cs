@@ -26,12 +26,10 @@ namespace UnityEngine
         public IReadOnlyDictionary<string, bool> boolParameters => bools;
 
         public void SetBool(string name, bool value) { bools[name] = value; }
-        public bool GetBool(string name) { return bools.TryGetValue(name, out bool v) && v; }
     }
 
     public class Light : Behaviour
     {
-        public float intensity = 1f;
     }
 
     public class MeshRenderer : Component
@@ -44,8 +42,6 @@ namespace UnityEngine
         readonly Dictionary<string, float> floats = new Dictionary<string, float>();
 
         public void SetFloat(string name, float value) { floats[name] = value; }
-        public float GetFloat(string name) { return floats.TryGetValue(name, out float v) ? v : 0f; }
-
         public override string ToString() { return string.Join(" ", floats.Select(f => $"{f.Key}={f.Value:F2}")); }
     }
 }

@@ -19,7 +19,6 @@ namespace UnityEngine
 
         public Vector3 min => center - extents;
         public Vector3 max => center + extents;
-        public Vector3 size => extents * 2f;
     }
 
     public abstract class Collider : Component

@@ -67,14 +67,15 @@ namespace UnityEngine
         {
             Vector3 start = transform.position;
             transform.position = start + new Vector3(motion.x, 0f, motion.z);
+            List<Collider> solids = Physics.Solids(transform).ToList();
             Bounds self = bounds;
-            if (Physics.Solids(transform).Any(c => Physics.OverlapXZ(self, c.bounds) && c.bounds.max.y > self.min.y + stepOffset && c.bounds.min.y < self.max.y))
+            if (solids.Any(c => Physics.OverlapXZ(self, c.bounds) && c.bounds.max.y > self.min.y + stepOffset && c.bounds.min.y < self.max.y))
                 transform.position = start;
             float floor = bounds.min.y + stepOffset;
             transform.position += new Vector3(0f, motion.y, 0f);
             self = bounds;
             float? ground = null;
-            foreach (Collider other in Physics.Solids(transform))
+            foreach (Collider other in solids)
             {
                 float top = other.bounds.max.y;
                 if (Physics.OverlapXZ(self, other.bounds) && top > self.min.y && top <= floor && (ground == null || top > ground))
@@ -194,9 +195,10 @@ namespace UnityEngine
                 if (body.useGravity) body.velocity += new Vector3(0f, -9.81f * dt, 0f);
                 Move(body, body.velocity * dt, colliders);
             }
-            foreach (Collider trigger in colliders.Where(c => c.isTrigger && c.enabled && c.gameObject.activeInHierarchy))
+            colliders = Colliders();
+            foreach (Collider trigger in colliders.Where(c => c.isTrigger))
             {
-                foreach (Collider other in Colliders())
+                foreach (Collider other in colliders)
                 {
                     if (other.GetComponent<Rigidbody>() == null || other.transform.IsWithin(trigger.transform)) continue;
                     Bounds a = trigger.bounds, b = other.bounds;
@@ -225,11 +227,11 @@ namespace UnityEngine
             Bounds self = own.bounds;
             float first = 1f;
             Collider hit = null;
+            Vector3 grow = self.extents - new Vector3(Skin, Skin, Skin);
             foreach (Collider other in Solids(body.transform, colliders))
             {
                 if (!other.enabled || !other.gameObject.activeInHierarchy) continue;
                 Bounds b = other.bounds;
-                Vector3 grow = self.extents - new Vector3(Skin, Skin, Skin);
                 if (Sweep(self.center, move, b.min - grow, b.max + grow, out float enter) && enter >= 0f && enter <= first)
                 {
                     first = enter;

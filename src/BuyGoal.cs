@@ -1,6 +1,7 @@
 /*
  * Quest goal that counts purchases of one product. Init subscribes it to the shop's purchase
- * event, and each bought product whose ID matches adds one and re-evaluates the goal.
+ * event, and each bought product whose ID matches adds one and re-evaluates the goal. Once the goal
+ * is completed or its quest is gone, the next purchase unsubscribes it.
  */
 using UnityEngine;
 
@@ -33,6 +34,12 @@ public class BuyGoal : Goal
     /// </summary>
     private void ProductBought(Consumeable product)
     {
+        if (completed || !quest)
+        {
+            ShopEventHandler.OnProductBought -= ProductBought;
+            return;
+        }
+
         if (product.ID == ProductID)
         {
             Debug.Log("Detected product: " + ProductID);

@@ -47,7 +47,7 @@ public class Clock : MonoBehaviour
             
             _currentDay++;
 
-            clockTime = 0;
+            clockTime -= 24;
         }
 
         _currentTime = TimeSpan.FromHours(clockTime);

@@ -44,7 +44,7 @@ public class PlayerInteraction : MonoBehaviour
         {
             Ray ray = playerCamera.ScreenPointToRay(Input.mousePosition);
 
-            if (Physics.Raycast(ray, out RaycastHit hit, _interactionDistance, _interactionMask))
+            if (Physics.Raycast(ray, out RaycastHit hit, _interactionDistance, _interactionMask) && hit.collider.GetComponent<Interactable>() != null)
             {
                 _interactable = hit.collider.GetComponent<Interactable>();
 

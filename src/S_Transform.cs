@@ -88,7 +88,7 @@ public static class S_Transform
         // с определённой позиции.
         go.parent = parent;
         go.localPosition = new Vector3(xPos, yPos, zPos);
-        go.rotation = new Quaternion();
+        go.rotation = Quaternion.identity;
     }
 
     public static void MoveToParent(Transform go, Transform parent, float xPos, float yPos, float zPos, Rigidbody rb)
@@ -98,7 +98,7 @@ public static class S_Transform
         // компонента Rigidbody.
         go.parent = parent;
         go.localPosition = new Vector3(xPos, yPos, zPos);
-        go.rotation = new Quaternion();
+        go.rotation = Quaternion.identity;
 
         rb.useGravity = false;
         rb.constraints = RigidbodyConstraints.FreezeAll;
@@ -112,7 +112,7 @@ public static class S_Transform
         go.parent = parent;
         go.localPosition = new Vector3(xPos, yPos, zPos);
         go.localScale = new Vector3(xScale, yScale, zScale);
-        go.rotation = new Quaternion();
+        go.rotation = Quaternion.identity;
 
         rb.useGravity = false;
         rb.constraints = RigidbodyConstraints.FreezeAll;

@@ -61,6 +61,12 @@ public class JobTests
         Assert.Contains("Text: \"Sandwich\"", game.Do("look Sandwich", "screen"));
         Assert.Contains("Text: \"'Buy' Beer\"", game.Do("look Shop/Beer Spot 3/Beer(Clone)", "screen"));
         Assert.DoesNotContain("Background/Text", game.Do("turn 0 60", "screen"));
+
+        GameObject crate = new GameObject("Crate") { layer = 6 };
+        crate.transform.position = new Vector3(-1.5f, 0.5f, -2f);
+        crate.AddComponent<BoxCollider>();
+        Assert.DoesNotContain("Exception", game.Do("look Crate"));
+        Assert.Contains("Text: \"Sandwich\"", game.Do("look Sandwich", "screen"));
     }
 
     [Fact]
@@ -146,6 +152,7 @@ public class JobTests
         Assert.True(game.Bar("Urine") > urine + 1.9f);
         Assert.True(game.Bar("Alcohol") < alcohol - 1.9f);
         Assert.True(game.Bar("Fatigue") < fatigue - 2f);
+        Assert.Contains("ClockText(Clone): \"01:", game.Do("press Interaction", "press Interaction", "press Interaction", "wait 0.1", "screen"));
     }
 
     [Fact]

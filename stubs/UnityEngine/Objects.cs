@@ -12,7 +12,10 @@ namespace UnityEngine
 
         public virtual string name { get { return _name; } set { _name = value; } }
 
-        public static implicit operator bool(Object o) { return !ReferenceEquals(o, null); }
+        /// <summary>A destroyed object reads as false, as in Unity.</summary>
+        public static implicit operator bool(Object o) { return !ReferenceEquals(o, null) && !o.destroyed; }
+
+        internal virtual bool destroyed => false;
 
         public static T Instantiate<T>(T original) where T : Object
         {
@@ -45,6 +48,7 @@ namespace UnityEngine
         public int layer;
         internal bool active = true;
         internal bool inScene;
+        internal bool unloaded;
         internal Transform _transform;
         internal readonly List<Component> components = new List<Component>();
 
@@ -65,6 +69,7 @@ namespace UnityEngine
         }
 
         public Transform transform => _transform;
+        internal override bool destroyed => unloaded;
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (_transform.parent == null || _transform.parent.gameObject.activeInHierarchy);
 
@@ -144,6 +149,7 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform => gameObject.transform;
         public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+        internal override bool destroyed => gameObject.destroyed;
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }

@@ -26,8 +26,7 @@ namespace UnityEngine
                 using (JsonDocument json = JsonDocument.Parse(File.ReadAllText(file)))
                     found = loaded[path] = Prefabs.Read(json.RootElement, Path.GetFileName(path));
             }
-            if (found is GameObject go && !(found is T)) return go.GetComponent(typeof(T)) as T;
-            return found as T;
+            return Prefabs.Adapt(found, typeof(T)) as T;
         }
     }
 
@@ -139,7 +138,7 @@ namespace UnityEngine
             return value;
         }
 
-        static object Adapt(Object found, Type type)
+        internal static object Adapt(Object found, Type type)
         {
             if (found is GameObject go && !type.IsInstanceOfType(go)) return go.GetComponent(type);
             return found;

@@ -11,7 +11,6 @@ public class BrokenWindowSFX : MonoBehaviour
         {
             if (collision.gameObject.GetComponent<CanBreakThings>() == true)
             {
-                AudioSource asource = sfxS.GetComponent<AudioSource>();
                 sfxS.PlayOneShot(sfx, 0.1f);
             }
         }

@@ -81,7 +81,5 @@ public class Clock : MonoBehaviour
             fatigueTime = 0;
             fatigueDay = 1;
         }
-
-        TimeSpan fatigueToString = TimeSpan.FromHours(fatigueTime);
     }
 }

@@ -27,8 +27,7 @@ public class RandomGenerator : MonoBehaviour
     {
         randomDrinkNames = new string[] { "Piss Light 5%", "Piss Strong 9%","Piss Vodka 66%" };
         System.Random r = new System.Random();
-        int m_generatedDrinkName = r.Next(randomDrinkNames.Length);
-        string name = randomDrinkNames[m_generatedDrinkName];
-        m_objectName = name;
+        int randomIndex = r.Next(randomDrinkNames.Length);
+        m_objectName = randomDrinkNames[randomIndex];
     }
 }

@@ -64,7 +64,7 @@ public static class S_OnCollisionEnter
 
                     S_Transform.MoveObjectToTrashBin(_window);
 
-                    Transform brokenWindow = S_Transform.InstantiateObject(_brokenPrefab, _window.position, _window.rotation);
+                    S_Transform.InstantiateObject(_brokenPrefab, _window.position, _window.rotation);
                 }
             }
         }

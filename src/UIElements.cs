@@ -117,8 +117,7 @@ public static class UIElements
 
         Random _random = new System.Random();
         int randomIndex = _random.Next(_textOptions.Length);
-        string _randomSelectedText = _textOptions[randomIndex];
-        _randomGeneratedText = _randomSelectedText;
+        _randomGeneratedText = _textOptions[randomIndex];
     }
 
     private static void SetUIElementParent()

@@ -19,7 +19,7 @@ public class PlayerController : MonoBehaviour
     private Vector3 _velocity;
 
     // Маска мира.
-    private LayerMask _groundMaks;
+    private LayerMask _groundMask;
 
     // Scriptable Object игрока.
     public SO_Player player_so;
@@ -42,7 +42,7 @@ public class PlayerController : MonoBehaviour
     {
         _moveSpeed = player_so.moveSpeed;
         _groundCheckDistance = player_so.groundCheckDistance;
-        _groundMaks = player_so.groundMasks;
+        _groundMask = player_so.groundMasks;
         _gravity = player_so.gravity;
         _jumpHeight = player_so.jumpHeight;
     }
@@ -58,7 +58,7 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     private void Movement()
     {
-        _isGrounded = Physics.CheckSphere(groundCheck.position, _groundCheckDistance, _groundMaks);
+        _isGrounded = Physics.CheckSphere(groundCheck.position, _groundCheckDistance, _groundMask);
 
         if (_isGrounded && _velocity.y < 0)
         {
